@@ -78,7 +78,7 @@ public class JobTests
     [Fact]
     public void CountdownFailsTheLevelOnceWhenTimeRunsOut()
     {
-        Shows("wait 6\nwait 114\nwait 1\nwait 1\n", Level0,
+        Shows("wait 5.3\nwait 114.7\nwait 1\nwait 1\n", Level0,
             "TotalScore: 0", "Timer: 1:54", "Timer: 0:00", "FailScore: 0", "LevelFailPanel shown",
             "Timer: 0", "Ad UnityAds/AdMob");
     }
