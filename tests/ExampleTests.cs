@@ -3,7 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using Xunit;
 
-public class JobTests
+public class ExampleTests
 {
     const string GamePage = "OpenURL https://play.google.com/store/apps/details?id=com.examplegames.car.stunts.sim";
 
