@@ -1,4 +1,4 @@
-// The start: an example host that does the engine's part for one scene, on the stand-ins in stubs/.
+// Entry point: an example host that does the engine's part for one scene, on the stubs/ stand-ins.
 // It builds the scene, sends it Start, then takes one command a line from standard input.
 using System;
 using System.Globalization;
